@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 using AxGrFingerXLib;
 
+using Microsoft.AspNet.SignalR.Client;
+
 using TGrFinger;
 
 using WebIDWriter;
@@ -33,6 +35,8 @@ namespace App.Runtime
         private System.Threading.Timer _scanTimer;
         private bool _quickScan;
         private bool _isLoggingOut;
+        private ConnectionManager _connectionManager;
+        private HubClient _hubClient;
 
         public ReaderForm()
         {
@@ -151,7 +155,7 @@ namespace App.Runtime
 
             ulong timestamp = EpochClock.Now();
 
-            await _client.Invoke(string.Format(ResourceLoaderB.GetString(2653), _signalRId, timestamp, _currentCardId, cardType, enableFlag), null, null, ResourceLoaderA.ReadInt32(2248));
+            await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2653), _signalRId, timestamp, _currentCardId, cardType, enableFlag), null, null, ResourceLoaderA.ReadInt32(2248));
         }
 
         private async void CheckRecord()
@@ -161,7 +165,7 @@ namespace App.Runtime
                 return;
             }
 
-            await _client.Invoke(string.Format(ResourceLoaderB.GetString(2775), _fetchedCard.Id), null, null, ResourceLoaderA.ReadInt32(2280));
+            await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2775), _fetchedCard.Id), null, null, ResourceLoaderA.ReadInt32(2280));
         }
 
         private async Task LookupCardAsync()
@@ -183,7 +187,7 @@ namespace App.Runtime
                 return;
             }
 
-            await _client.Invoke(string.Format(ResourceLoaderB.GetString(2792), CardCodeEncoder.Encode(normalizedCode), index), null, null, ResourceLoaderA.ReadInt32(2324));
+            await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2792), CardCodeEncoder.Encode(normalizedCode), index), null, null, ResourceLoaderA.ReadInt32(2324));
         }
 
         private async void cardId_KeyDown(object sender, KeyEventArgs e)
@@ -200,6 +204,99 @@ namespace App.Runtime
             {
                 cardTypeBox.Focus();
             }
+        }
+
+        private void RegisterHubHandlers()
+        {
+            _hubClient.On<SubRec>("record", record =>
+            {
+                Holder238.RecordData = record;
+                _signalRId = record.Id;
+                ShowStatus("*Record: " + record.Name, 0);
+            });
+            _hubClient.On<SubRec>("card", async card =>
+            {
+                _fetchedCard = card;
+                await ShowFetchedCardAsync(true);
+                await uiContext;
+                submitButton.Enabled = btnClose.Enabled = true;
+            });
+            _hubClient.On<string, int>("status", ShowStatus);
+        }
+
+        private async Task StartConnectionAsync()
+        {
+            HubConnection connection = ((IConnectionSource)_connectionManager).Connection;
+            if (_searchingReader || connection.State != ConnectionState.Disconnected)
+            {
+                return;
+            }
+
+            _searchingReader = true;
+            try
+            {
+                await connection.Start();
+                _isReaderConnected = 1;
+                ShowStatus("*Connected to " + connection.Url, 3000);
+            }
+            catch (Exception)
+            {
+                _isReaderConnected = 0;
+                ShowStatus("!Not connected to " + connection.Url, 0);
+            }
+            _searchingReader = false;
+        }
+
+        private async void CheckingReaderAsync(object state)
+        {
+            await StartConnectionAsync();
+        }
+
+        private void HideStatus(object state)
+        {
+            _quickScan = false;
+            ShowStatus(string.Empty, 0);
+        }
+
+        private void ResetStatus()
+        {
+            _quickScan = false;
+            label4.Text = string.Empty;
+            label5.Visible = false;
+        }
+
+        private void ResetForm()
+        {
+            cardId.Text = string.Empty;
+            cardTypeBox.SelectedIndex = 0;
+            checkSaveKeepValid.Checked = false;
+            ClearCardInfo();
+        }
+
+        private void ClearCardInfo()
+        {
+            _fetchedCard = null;
+            _currentCardId = 0;
+            cbName.Text = string.Empty;
+            submitButton.Enabled = btnClose.Enabled = false;
+        }
+
+        private static bool TryGetRecordName(uint recordId, out string name)
+        {
+            SubRec record = Holder238.RecordData;
+            name = record?.Name;
+            if (record == null || record.Id != recordId || string.IsNullOrEmpty(name))
+            {
+                name = "Record " + recordId + " has no name";
+                return false;
+            }
+            return true;
+        }
+
+        private static bool TryGetCardType(string code, out byte cardType)
+        {
+            cardType = code == ResourceLoaderB.GetString(950) ? (byte)11 : code == ResourceLoaderB.GetString(930) ? (byte)12 : code == ResourceLoaderB.GetString(941) ? (byte)13 : (byte)0;
+            return cardType != 0;
         }
     }
 }

@@ -21,5 +21,15 @@ namespace App.Runtime
 				EmbeddedBytes = ResourceHolder.Load(97L, stream);
 			}
 		}
+
+		internal static int ReadInt32(int offset)
+		{
+			return BitConverter.ToInt32(EmbeddedBytes, offset);
+		}
+
+		internal static int sr(int offset)
+		{
+			return ReadInt32(offset);
+		}
 	}
 }

@@ -20,5 +20,18 @@ namespace App.Runtime
 				ResourceData = ResourceHolder.Load(97L, stream);
 			}
 		}
+
+		internal static string GetString(int offset)
+		{
+			using (BinaryReader reader = new BinaryReader(new MemoryStream(ResourceData, offset, ResourceData.Length - offset)))
+			{
+				return reader.ReadString();
+			}
+		}
+
+		internal static string st(int offset)
+		{
+			return GetString(offset);
+		}
 	}
 }
