@@ -51,22 +51,15 @@ namespace WebIDWriter.Tests
         [Fact]
         public void SaveShowsTheHubStatusInBlue()
         {
-            ReaderForm form = ConnectedForm("7 Alice");
-            LookUp(form, "C200", 6);
-            WaitFor(() => form.Controls["submitButton"].Enabled);
-            Click(form, "submitButton");
-            WaitFor(() => Status(form).StartsWith("Saved"));
+            ReaderForm form = SavedCard("7 Alice", "C200");
+            Assert.Equal("Saved card C200 for Alice", Status(form));
             Assert.Equal(Color.Blue, OnUi(() => form.Controls["label5"].ForeColor));
         }
 
         [Fact]
         public void CloseCardAsksThenClosesIt()
         {
-            ReaderForm form = ConnectedForm("9 Carol");
-            LookUp(form, "C300", 2);
-            WaitFor(() => form.Controls["submitButton"].Enabled);
-            Click(form, "submitButton");
-            WaitFor(() => Status(form).StartsWith("Saved"));
+            ReaderForm form = SavedCard("9 Carol", "C300");
             Ui.Post(state => ((Button)form.Controls["btnClose"]).PerformClick(), null);
             Form confirm = null;
             WaitFor(() => (confirm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "WebIDWriter")) != null);
@@ -119,6 +112,16 @@ namespace WebIDWriter.Tests
             OnUi(() => form.Controls["cardId"].Text = "C500");
             Click(form, "submitButton");
             WaitFor(() => Status(form) == "Enter the card code, type and name");
+        }
+
+        private static ReaderForm SavedCard(string record, string code)
+        {
+            ReaderForm form = ConnectedForm(record);
+            LookUp(form, code, 6);
+            WaitFor(() => form.Controls["submitButton"].Enabled);
+            Click(form, "submitButton");
+            WaitFor(() => Status(form).StartsWith("Saved"));
+            return form;
         }
 
         private static ReaderForm ConnectedForm(string record)
