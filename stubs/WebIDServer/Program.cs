@@ -45,8 +45,9 @@ void Run(string token, string command)
         else if (words[0] == "save")
         {
             uint recordId = Number(1);
+            uint cardId = Number(3);
             byte type = (byte)Number(4);
-            Card card = cards.Find(c => c.Id == Number(3));
+            Card card = cards.Find(c => c.Id == cardId);
             if (!records.TryGetValue(recordId, out string name))
             {
                 Status(token, "!Unknown record " + recordId);
@@ -62,7 +63,7 @@ void Run(string token, string command)
             }
             else if (card == null)
             {
-                Status(token, "!Unknown card " + Number(3));
+                Status(token, "!Unknown card " + cardId);
             }
             else
             {
