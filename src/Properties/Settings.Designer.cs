@@ -8,7 +8,7 @@ namespace WebIDWriter.Properties
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
     internal sealed class Settings : ApplicationSettingsBase
     {
-        private static Settings defaultInstance = kg.ark(Holder114.aii(Holder192.aon()));
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
 
         public static Settings Default {
             get {

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 namespace App.Runtime {
     using System;
-    using System.Configuration;
     using System.Reflection;
-    using System.Resources;
-    using WebIDWriter.Properties;
 
     public enum Mode
     {
@@ -94,60 +91,5 @@ namespace App.Runtime {
     internal sealed class Holder238
     {
         internal static WebIDWriter.SubRec RecordData;
-    }
-
-    internal sealed class la
-    {
-        internal static string[] asj(int length) => new string[length];
-    }
-
-    internal sealed class kx
-    {
-        internal static RuntimeTypeHandle asf() => typeof(LocalizedResources).TypeHandle;
-    }
-
-    internal sealed class kg
-    {
-        internal static Settings ark(SettingsBase settings) => (Settings)settings;
-    }
-
-    internal sealed class Holder048
-    {
-        internal static Settings Resolve() => Settings.Default;
-    }
-
-    internal sealed class Holder063
-    {
-        internal static System.Type ael(RuntimeTypeHandle handle) => System.Type.GetTypeFromHandle(handle);
-    }
-
-    internal sealed class Holder070
-    {
-        internal static Assembly aez(System.Type type) => type.Assembly;
-    }
-
-    internal sealed class Holder092
-    {
-        internal static bool agr(object first, object second) => ReferenceEquals(first, second);
-    }
-
-    internal sealed class Holder114
-    {
-        internal static SettingsBase aii(SettingsBase settings) => SettingsBase.Synchronized(settings);
-    }
-
-    internal sealed class Holder130
-    {
-        internal static bool Evaluate(Settings settings) => settings.Fingerprint;
-    }
-
-    internal sealed class Holder192
-    {
-        internal static Settings aon() => new Settings();
-    }
-
-    internal sealed class Holder257
-    {
-        internal static ResourceManager atw(string baseName, Assembly assembly) => new ResourceManager(baseName, assembly);
     }
 }

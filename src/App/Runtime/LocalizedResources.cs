@@ -22,9 +22,9 @@ namespace App.Runtime
         {
             get
             {
-                if (Holder092.agr(resourceMan, Holder230.SyncRoot))
+                if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager = Holder257.atw(ResourceLoaderB.st(505), Holder070.aez(Holder063.ael(kx.asf())));
+                    ResourceManager manager = new ResourceManager(ResourceLoaderB.st(505), typeof(LocalizedResources).Assembly);
                     LocalizedResources.resourceMan = manager;
                 }
                 return LocalizedResources.resourceMan;

@@ -13,7 +13,7 @@ namespace App.Runtime
 
         static LocalizedStrings()
         {
-            string[] fieldNames = la.asj(ResourceLoaderA.sr(144));
+            string[] fieldNames = new string[ResourceLoaderA.sr(144)];
             fieldNames[ResourceLoaderA.sr(148)] = string.Empty;
             fieldNames[ResourceLoaderA.sr(152)] = ResourceLoaderB.st(250);
             fieldNames[ResourceLoaderA.sr(156)] = ResourceLoaderB.st(250);
@@ -26,7 +26,7 @@ namespace App.Runtime
             fieldNames[ResourceLoaderA.sr(184)] = ResourceLoaderB.st(250);
             fieldNames[ResourceLoaderA.sr(188)] = ResourceLoaderB.st(257);
             LocalizedStrings.FieldNames = fieldNames;
-            string[] columnNames = la.asj(ResourceLoaderA.sr(192));
+            string[] columnNames = new string[ResourceLoaderA.sr(192)];
             columnNames[ResourceLoaderA.sr(196)] = string.Empty;
             columnNames[ResourceLoaderA.sr(200)] = ResourceLoaderB.st(272);
             columnNames[ResourceLoaderA.sr(204)] = ResourceLoaderB.st(287);
@@ -39,7 +39,7 @@ namespace App.Runtime
             columnNames[ResourceLoaderA.sr(232)] = ResourceLoaderB.st(298);
             columnNames[ResourceLoaderA.sr(236)] = ResourceLoaderB.st(257);
             LocalizedStrings.ColumnNames = columnNames;
-            string[] errorLabels = la.asj(ResourceLoaderA.sr(240));
+            string[] errorLabels = new string[ResourceLoaderA.sr(240)];
             errorLabels[ResourceLoaderA.sr(244)] = string.Empty;
             errorLabels[ResourceLoaderA.sr(248)] = ResourceLoaderB.st(305);
             errorLabels[ResourceLoaderA.sr(252)] = ResourceLoaderB.st(322);
@@ -52,7 +52,7 @@ namespace App.Runtime
             errorLabels[ResourceLoaderA.sr(280)] = ResourceLoaderB.st(343);
             errorLabels[ResourceLoaderA.sr(284)] = ResourceLoaderB.st(360);
             LocalizedStrings.ErrorLabels = errorLabels;
-            string[] messageLabels = la.asj(ResourceLoaderA.sr(288));
+            string[] messageLabels = new string[ResourceLoaderA.sr(288)];
             messageLabels[ResourceLoaderA.sr(292)] = string.Empty;
             messageLabels[ResourceLoaderA.sr(296)] = ResourceLoaderB.st(1);
             messageLabels[ResourceLoaderA.sr(300)] = ResourceLoaderB.st(385);

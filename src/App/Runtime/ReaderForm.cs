@@ -13,6 +13,7 @@ using Microsoft.AspNet.SignalR.Client;
 using TGrFinger;
 
 using WebIDWriter;
+using WebIDWriter.Properties;
 
 namespace App.Runtime
 {
@@ -42,7 +43,7 @@ namespace App.Runtime
         {
             this.InitializeComponent();
             this.uiContext = SynchronizationContext.Current;
-            this._isOpened = Holder130.Evaluate(Holder048.Resolve());
+            this._isOpened = Settings.Default.Fingerprint;
             cardTypeBox.Items.Clear();
             cardTypeBox.Items.AddRange(LocalizedStrings.MessageLabels);
             this.Text = string.Format(ResourceLoaderB.GetString(1661), BuildInfo.ProductName, BuildInfo.Version);
