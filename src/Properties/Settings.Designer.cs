@@ -21,7 +21,7 @@ namespace WebIDWriter.Properties
         [DefaultSettingValueAttribute("HQxUvXf72M65JpUb2jwDGgeV1SlZoEREto0zmIV1G7PL")]
         public string URL {
             get {
-                return ((string)(this[ResourceLoaderB.st(516)]));
+                return ((string)(this[ResourceLoaderB.GetString(516)]));
             }
         }
         
@@ -30,7 +30,7 @@ namespace WebIDWriter.Properties
         [System.Diagnostics.DebuggerNonUserCode()]
         public bool Fingerprint {
             get {
-                return ((bool)(this[ResourceLoaderB.st(523)]));
+                return ((bool)(this[ResourceLoaderB.GetString(523)]));
             }
         }
         
@@ -39,7 +39,7 @@ namespace WebIDWriter.Properties
         [DefaultSettingValueAttribute("c:\\webidwriter\\")]
         public string AppDir {
             get {
-                return ((string)(this[ResourceLoaderB.st(169)]));
+                return ((string)(this[ResourceLoaderB.GetString(169)]));
             }
         }
     }

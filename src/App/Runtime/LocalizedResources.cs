@@ -24,7 +24,7 @@ namespace App.Runtime
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager = new ResourceManager(ResourceLoaderB.st(505), typeof(LocalizedResources).Assembly);
+                    ResourceManager manager = new ResourceManager(ResourceLoaderB.GetString(505), typeof(LocalizedResources).Assembly);
                     LocalizedResources.resourceMan = manager;
                 }
                 return LocalizedResources.resourceMan;

@@ -26,10 +26,5 @@ namespace App.Runtime
 		{
 			return BitConverter.ToInt32(EmbeddedBytes, offset);
 		}
-
-		internal static int sr(int offset)
-		{
-			return ReadInt32(offset);
-		}
 	}
 }

@@ -28,10 +28,5 @@ namespace App.Runtime
 				return reader.ReadString();
 			}
 		}
-
-		internal static string st(int offset)
-		{
-			return GetString(offset);
-		}
 	}
 }
