@@ -24,8 +24,7 @@ namespace App.Runtime
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    ResourceManager manager = new ResourceManager(ResourceLoaderB.GetString(505), typeof(LocalizedResources).Assembly);
-                    LocalizedResources.resourceMan = manager;
+                    LocalizedResources.resourceMan = new ResourceManager(ResourceLoaderB.GetString(505), typeof(LocalizedResources).Assembly);
                 }
                 return LocalizedResources.resourceMan;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -54,9 +53,9 @@ namespace App.Runtime
             ResetStatus();
             ResetForm();
 
-            ConfiguredTaskAwaitable configuredAwaiter = StartConnectionAsync().ConfigureAwait(ResourceLoaderA.ReadInt32(1504) != 0);
+            StartConnectionAsync().ConfigureAwait(ResourceLoaderA.ReadInt32(1504) != 0);
             _checkingReaderTimer = new System.Threading.Timer(CheckingReaderAsync);
-            bool notUsed1 = _checkingReaderTimer.Change(ResourceLoaderA.ReadInt32(1508), ResourceLoaderA.ReadInt32(1512));
+            _checkingReaderTimer.Change(ResourceLoaderA.ReadInt32(1508), ResourceLoaderA.ReadInt32(1512));
         }
 
         private async Task<bool> ShowFetchedCardAsync(bool isCardMode)
@@ -125,8 +124,8 @@ namespace App.Runtime
 
             byte cardType = (byte)(cardTypeBox.SelectedIndex == ResourceLoaderA.ReadInt32(2184) ? ResourceLoaderA.ReadInt32(2188) : cardTypeBox.SelectedIndex);
             string cardCode = cardId.Text.Trim().ToUpper();
-            int enableFlag = checkSaveKeepValid.Checked ? ResourceLoaderA.ReadInt32(2196) : ResourceLoaderA.ReadInt32(2192);
-            if (enableFlag == ResourceLoaderA.ReadInt32(2200))
+            int keepValid = checkSaveKeepValid.Checked ? ResourceLoaderA.ReadInt32(2196) : ResourceLoaderA.ReadInt32(2192);
+            if (keepValid == ResourceLoaderA.ReadInt32(2200))
             {
                 checkSaveKeepValid.Checked = ResourceLoaderA.ReadInt32(2204) != 0;
             }
@@ -156,7 +155,7 @@ namespace App.Runtime
 
             ulong timestamp = EpochClock.Now();
 
-            await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2653), _signalRId, timestamp, _currentCardId, cardType, enableFlag), null, null, ResourceLoaderA.ReadInt32(2248));
+            await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2653), _signalRId, timestamp, _currentCardId, cardType, keepValid), null, null, ResourceLoaderA.ReadInt32(2248));
         }
 
         private async void CheckRecord()
@@ -171,10 +170,9 @@ namespace App.Runtime
 
         private async Task LookupCardAsync()
         {
-            string code = cardId.Text;
-            string normalizedCode = code.Trim().ToUpper();
+            string normalizedCode = cardId.Text.Trim().ToUpper();
 
-            if (TryGetCardType(normalizedCode, out byte cardTypeValue))
+            if (TryGetCardType(normalizedCode, out _))
             {
                 submitButton.Enabled = ResourceLoaderA.ReadInt32(2312) != 0;
                 submitButton.Focus();
