@@ -33,62 +33,62 @@ namespace App.Runtime {
         Phase18 = 18
     }
 
-    internal sealed class Holder050
+    internal sealed class PendingErrorHolder
     {
         internal static System.Exception PendingError;
     }
 
-    internal sealed class Holder079
+    internal sealed class BufferHolder
     {
         internal static System.IO.MemoryStream Buffer;
     }
 
-    internal sealed class Holder101
+    internal sealed class PayloadHolder
     {
         internal static byte[] Payload;
     }
 
-    internal sealed class Holder144
+    internal sealed class TargetTypeHolder
     {
         internal static System.Type TargetType;
     }
 
-    internal sealed class Holder152
+    internal sealed class LoadedAssemblyHolder
     {
         internal static Assembly LoadedAssembly;
     }
 
-    internal sealed class Holder186
+    internal sealed class PropertiesHolder
     {
         internal static Dictionary<string, object> Properties;
     }
 
-    internal sealed class Holder229
+    internal sealed class SingleInstanceLockHolder
     {
         internal static System.Threading.Mutex SingleInstanceLock;
     }
 
-    internal sealed class Holder230
+    internal sealed class SyncRootHolder
     {
         internal static object SyncRoot;
     }
 
-    internal sealed class Holder232
+    internal sealed class PollTimerHolder
     {
         internal static System.Threading.Timer PollTimer;
     }
 
-    internal sealed class Holder236
+    internal sealed class PollCallbackHolder
     {
         internal static System.Threading.TimerCallback PollCallback;
     }
 
-    internal sealed class Holder237
+    internal sealed class SerializerOptionsHolder
     {
         internal static Jil.Options SerializerOptions;
     }
 
-    internal sealed class Holder238
+    internal sealed class RecordDataHolder
     {
         internal static WebIDWriter.SubRec RecordData;
     }

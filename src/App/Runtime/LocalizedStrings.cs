@@ -9,7 +9,7 @@ namespace App.Runtime
 
         public static readonly string[] ColumnNames;
 
-        public static readonly string[] ErrorLabels;
+        public static readonly string[] CardTitles;
 
         static LocalizedStrings()
         {
@@ -39,37 +39,37 @@ namespace App.Runtime
             columnNames[ResourceLoaderA.ReadInt32(232)] = ResourceLoaderB.GetString(298);
             columnNames[ResourceLoaderA.ReadInt32(236)] = ResourceLoaderB.GetString(257);
             LocalizedStrings.ColumnNames = columnNames;
-            string[] errorLabels = new string[ResourceLoaderA.ReadInt32(240)];
-            errorLabels[ResourceLoaderA.ReadInt32(244)] = string.Empty;
-            errorLabels[ResourceLoaderA.ReadInt32(248)] = ResourceLoaderB.GetString(305);
-            errorLabels[ResourceLoaderA.ReadInt32(252)] = ResourceLoaderB.GetString(322);
-            errorLabels[ResourceLoaderA.ReadInt32(256)] = ResourceLoaderB.GetString(322);
-            errorLabels[ResourceLoaderA.ReadInt32(260)] = ResourceLoaderB.GetString(322);
-            errorLabels[ResourceLoaderA.ReadInt32(264)] = ResourceLoaderB.GetString(322);
-            errorLabels[ResourceLoaderA.ReadInt32(268)] = ResourceLoaderB.GetString(343);
-            errorLabels[ResourceLoaderA.ReadInt32(272)] = ResourceLoaderB.GetString(343);
-            errorLabels[ResourceLoaderA.ReadInt32(276)] = ResourceLoaderB.GetString(343);
-            errorLabels[ResourceLoaderA.ReadInt32(280)] = ResourceLoaderB.GetString(343);
-            errorLabels[ResourceLoaderA.ReadInt32(284)] = ResourceLoaderB.GetString(360);
-            LocalizedStrings.ErrorLabels = errorLabels;
-            string[] messageLabels = new string[ResourceLoaderA.ReadInt32(288)];
-            messageLabels[ResourceLoaderA.ReadInt32(292)] = string.Empty;
-            messageLabels[ResourceLoaderA.ReadInt32(296)] = ResourceLoaderB.GetString(1);
-            messageLabels[ResourceLoaderA.ReadInt32(300)] = ResourceLoaderB.GetString(385);
-            messageLabels[ResourceLoaderA.ReadInt32(304)] = ResourceLoaderB.GetString(420);
-            messageLabels[ResourceLoaderA.ReadInt32(308)] = ResourceLoaderB.GetString(437);
-            messageLabels[ResourceLoaderA.ReadInt32(312)] = ResourceLoaderB.GetString(450);
-            messageLabels[ResourceLoaderA.ReadInt32(316)] = ResourceLoaderB.GetString(16);
-            messageLabels[ResourceLoaderA.ReadInt32(320)] = ResourceLoaderB.GetString(37);
-            messageLabels[ResourceLoaderA.ReadInt32(324)] = ResourceLoaderB.GetString(467);
-            messageLabels[ResourceLoaderA.ReadInt32(328)] = ResourceLoaderB.GetString(484);
-            messageLabels[ResourceLoaderA.ReadInt32(332)] = ResourceLoaderB.GetString(54);
-            LocalizedStrings.MessageLabels = messageLabels;
+            string[] cardTitles = new string[ResourceLoaderA.ReadInt32(240)];
+            cardTitles[ResourceLoaderA.ReadInt32(244)] = string.Empty;
+            cardTitles[ResourceLoaderA.ReadInt32(248)] = ResourceLoaderB.GetString(305);
+            cardTitles[ResourceLoaderA.ReadInt32(252)] = ResourceLoaderB.GetString(322);
+            cardTitles[ResourceLoaderA.ReadInt32(256)] = ResourceLoaderB.GetString(322);
+            cardTitles[ResourceLoaderA.ReadInt32(260)] = ResourceLoaderB.GetString(322);
+            cardTitles[ResourceLoaderA.ReadInt32(264)] = ResourceLoaderB.GetString(322);
+            cardTitles[ResourceLoaderA.ReadInt32(268)] = ResourceLoaderB.GetString(343);
+            cardTitles[ResourceLoaderA.ReadInt32(272)] = ResourceLoaderB.GetString(343);
+            cardTitles[ResourceLoaderA.ReadInt32(276)] = ResourceLoaderB.GetString(343);
+            cardTitles[ResourceLoaderA.ReadInt32(280)] = ResourceLoaderB.GetString(343);
+            cardTitles[ResourceLoaderA.ReadInt32(284)] = ResourceLoaderB.GetString(360);
+            LocalizedStrings.CardTitles = cardTitles;
+            string[] cardTypeNames = new string[ResourceLoaderA.ReadInt32(288)];
+            cardTypeNames[ResourceLoaderA.ReadInt32(292)] = string.Empty;
+            cardTypeNames[ResourceLoaderA.ReadInt32(296)] = ResourceLoaderB.GetString(1);
+            cardTypeNames[ResourceLoaderA.ReadInt32(300)] = ResourceLoaderB.GetString(385);
+            cardTypeNames[ResourceLoaderA.ReadInt32(304)] = ResourceLoaderB.GetString(420);
+            cardTypeNames[ResourceLoaderA.ReadInt32(308)] = ResourceLoaderB.GetString(437);
+            cardTypeNames[ResourceLoaderA.ReadInt32(312)] = ResourceLoaderB.GetString(450);
+            cardTypeNames[ResourceLoaderA.ReadInt32(316)] = ResourceLoaderB.GetString(16);
+            cardTypeNames[ResourceLoaderA.ReadInt32(320)] = ResourceLoaderB.GetString(37);
+            cardTypeNames[ResourceLoaderA.ReadInt32(324)] = ResourceLoaderB.GetString(467);
+            cardTypeNames[ResourceLoaderA.ReadInt32(328)] = ResourceLoaderB.GetString(484);
+            cardTypeNames[ResourceLoaderA.ReadInt32(332)] = ResourceLoaderB.GetString(54);
+            LocalizedStrings.CardTypeNames = cardTypeNames;
             LocalizedStrings.lastText = string.Empty;
-            LocalizedStrings.instanceLock = Holder229.SingleInstanceLock;
+            LocalizedStrings.instanceLock = SingleInstanceLockHolder.SingleInstanceLock;
         }
 
-        public static string[] MessageLabels;
+        public static string[] CardTypeNames;
 
         private static string lastText;
 

@@ -44,7 +44,7 @@ namespace App.Runtime
             this.uiContext = SynchronizationContext.Current;
             this._isOpened = Settings.Default.Fingerprint;
             cardTypeBox.Items.Clear();
-            cardTypeBox.Items.AddRange(LocalizedStrings.MessageLabels);
+            cardTypeBox.Items.AddRange(LocalizedStrings.CardTypeNames);
             this.Text = string.Format(ResourceLoaderB.GetString(1661), BuildInfo.ProductName, BuildInfo.Version);
 
             _connectionManager = new ConnectionManager();
@@ -209,7 +209,7 @@ namespace App.Runtime
         {
             _hubClient.On<SubRec>("record", record =>
             {
-                Holder238.RecordData = record;
+                RecordDataHolder.RecordData = record;
                 _signalRId = record.Id;
                 ShowStatus("*Record: " + record.Name, 0);
             });
@@ -282,7 +282,7 @@ namespace App.Runtime
 
         private static bool TryGetRecordName(uint recordId, out string name)
         {
-            SubRec record = Holder238.RecordData;
+            SubRec record = RecordDataHolder.RecordData;
             name = record?.Name;
             if (record == null || record.Id != recordId || string.IsNullOrEmpty(name))
             {
