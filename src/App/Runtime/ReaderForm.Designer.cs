@@ -135,7 +135,7 @@ namespace App.Runtime
 			this.Controls.Add(this.oBtnSelectDirectory);
 			this.cardId.KeyDown += new KeyEventHandler(this.cardId_KeyDown);
 			this.submitButton.Click += (sender, e) => this.SaveRecord();
-			this.btnClose.Click += (sender, e) => this.CheckRecord();
+			this.btnClose.Click += (sender, e) => this.CloseCard();
 			this.ClientSize = new Size(322, 220);
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;

@@ -32,8 +32,8 @@ namespace App.Runtime
         private uint _signalRId;
         private SubRec _fetchedCard;
         private uint _currentCardId;
-        private System.Threading.Timer _scanTimer;
-        private bool _quickScan;
+        private System.Threading.Timer _hideStatusTimer;
+        private bool _statusTimerRunning;
         private bool _isLoggingOut;
         private ConnectionManager _connectionManager;
         private HubClient _hubClient;
@@ -90,7 +90,7 @@ namespace App.Runtime
 
         private async void ShowStatus(string text, int interval)
         {
-            if (_quickScan && text.Length == 0)
+            if (_statusTimerRunning && text.Length == 0)
             {
                 return;
             }
@@ -111,8 +111,8 @@ namespace App.Runtime
 
             if (interval > ResourceLoaderA.ReadInt32(2152))
             {
-                _quickScan = ResourceLoaderA.ReadInt32(2156) != 0;
-                _scanTimer = new System.Threading.Timer(HideStatus, null, interval, ResourceLoaderA.ReadInt32(2160));
+                _statusTimerRunning = ResourceLoaderA.ReadInt32(2156) != 0;
+                _hideStatusTimer = new System.Threading.Timer(HideStatus, null, interval, ResourceLoaderA.ReadInt32(2160));
             }
         }
 
@@ -158,7 +158,7 @@ namespace App.Runtime
             await _hubClient.Invoke(string.Format(ResourceLoaderB.GetString(2653), _signalRId, timestamp, _currentCardId, cardType, keepValid), null, null, ResourceLoaderA.ReadInt32(2248));
         }
 
-        private async void CheckRecord()
+        private async void CloseCard()
         {
             if (!Dialogs.Confirm(string.Format(ResourceLoaderB.GetString(2702), _fetchedCard.Name)))
             {
@@ -253,13 +253,13 @@ namespace App.Runtime
 
         private void HideStatus(object state)
         {
-            _quickScan = false;
+            _statusTimerRunning = false;
             ShowStatus(string.Empty, 0);
         }
 
         private void ResetStatus()
         {
-            _quickScan = false;
+            _statusTimerRunning = false;
             label4.Text = string.Empty;
             label5.Visible = false;
         }
